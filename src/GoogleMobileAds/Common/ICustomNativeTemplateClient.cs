@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+
+
+namespace GoogleMobileAds.Common
+{
+    /// <summary>
+    /// Assets are read by string key; GetAvailableAssetNames lists the keys.
+    /// </summary>
+    public interface ICustomNativeTemplateClient
+    {
+        string GetTemplateId();
+
+        byte[] GetImageByteArray(string key);
+
+        List<string> GetAvailableAssetNames();
+
+        string GetText(string key);
+
+        void PerformClick(string assetName);
+
+        void RecordImpression();
+    }
+}
