@@ -1,0 +1,18 @@
+// Stand-in for the types of the ad SDK that src/GoogleMobileAds/Common/IAdLoaderClient.cs names.
+// No job calls them; they are types only.
+using System;
+
+namespace GoogleMobileAds.Api
+{
+    public class AdRequest
+    {
+    }
+
+    public class AdFailedToLoadEventArgs : EventArgs
+    {
+    }
+
+    public class CustomNativeEventArgs : EventArgs
+    {
+    }
+}
