@@ -60,23 +60,27 @@ using UnityEngine;
 
 
 	/// <summary>
-	/// Each request stores its reward kind before the ad shows, so the handler knows what to grant.
+	/// Each request stores its reward kind and arms VIDEO_COMPLETE_CHECK before the ad shows, so the
+	/// handler knows what to grant.
 	/// </summary>
 	public void Video_To_FreeCoin()
 	{
 		PlayerPrefs.SetFloat("WATCH_VIDEO_CALL", 1);
+		PlayerPrefs.SetFloat("VIDEO_COMPLETE_CHECK", 1);
 		EasyMobile.AdManager.ShowRewardedAd();
 	}
 
 	public void Video_To_Countinue_Level()
 	{
 		PlayerPrefs.SetFloat("WATCH_VIDEO_CALL", 2);
+		PlayerPrefs.SetFloat("VIDEO_COMPLETE_CHECK", 1);
 		EasyMobile.AdManager.ShowRewardedAd();
 	}
 
 	public void Video_To_DoubleCash()
 	{
 		PlayerPrefs.SetFloat("WATCH_VIDEO_CALL", 3);
+		PlayerPrefs.SetFloat("VIDEO_COMPLETE_CHECK", 1);
 		EasyMobile.AdManager.ShowRewardedAd();
 	}
 
