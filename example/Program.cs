@@ -60,7 +60,7 @@ public static class Program
                 break;
             case "show":
                 if (w.Length > 1)
-                    Show(w[1]);
+                    Show(string.Join(" ", w.Skip(1)));
                 else
                     Show();
                 break;
