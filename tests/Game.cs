@@ -7,15 +7,16 @@ using System.Text.RegularExpressions;
 static class Game
 {
     public const string ToLevelSelect = "click BT_Play_Click\nclick BT_CarSelect_NEXT\n";
+    public const string Finish = "enter Finish FL_WHEEL\nenter Finish FR_WHEEL\nenter Finish RL_WHEEL\nenter Finish RR_WHEEL\nwait 1\n";
 
-    // A fresh game; given "KEY=VALUE" entries (a value with a point is a float), it starts from
-    // a saved game with those values.
+    // A fresh game; given "KEY=VALUE" entries (a value with a point is a float), it goes on from
+    // a first start whose saved values are changed to those.
     public static string Play(string commands, params string[] prefs)
     {
         string file = Path.GetTempFileName();
         if (prefs.Length > 0)
-            prefs = new[] { "DEFAULT_VALUES=100", "LVL_NO=1", "LVL_COMPLETED=1", "CURRENT_GOLD=1500" }.Concat(prefs).ToArray();
-        File.WriteAllLines(file, prefs.Select(p => p.Split('=')).Select(p => p[0] + (p[1].Contains('.') ? "\tfloat\t" : "\tint\t") + p[1]));
+            Run(file, "");
+        File.AppendAllLines(file, prefs.Select(p => p.Split('=')).Select(p => p[0] + (p[1].Contains('.') ? "\tfloat\t" : "\tint\t") + p[1]));
         try { return Run(file, commands); }
         finally { File.Delete(file); }
     }

@@ -206,7 +206,7 @@ public class JobTests
     [Fact]
     public void NextGoesToTheNextLevel()
     {
-        string output = Game.Race(2, "enter Finish FL_WHEEL\nenter Finish FR_WHEEL\nenter Finish RL_WHEEL\nenter Finish RR_WHEEL\nwait 1\nclick BT_Next\nwait 3\nshow\n");
+        string output = Game.Race(2, Game.Finish + "click BT_Next\nwait 3\nshow\n");
         Assert.Contains("LVL_NO_TXT: LEVEL - 3", output.Out("show"));
         Assert.Contains("Time_TXT: TIME  -  01:14", output.Out("show"));
     }
@@ -221,7 +221,7 @@ public class JobTests
         Assert.DoesNotContain("LVL_Failed_Can", failed.Out("show"));
                 Assert.Contains("Video_To_Countinue_Level (not interactable)", failed.Out("show"));
         Assert.Contains("timeLeft 59.98, Hit_count 1", failed.Out("show RCCCanvas"));
-        string won = Game.Race(1, "enter Finish FL_WHEEL\nenter Finish FR_WHEEL\nenter Finish RL_WHEEL\nenter Finish RR_WHEEL\nwait 1\nshow\nclick Video_To_DoubleCash\nshow\nprefs\n");
+        string won = Game.Race(1, Game.Finish + "show\nclick Video_To_DoubleCash\nshow\nprefs\n");
         int total = won.Out("show", 0).Number("LVLComp_TotalCoin_TXT:");
         Assert.Contains("LVLComp_TotalCoin_TXT: " + 2 * total, won.Out("show"));
         Assert.Contains("Video_To_DoubleCash (not interactable)", won.Out("show"));
