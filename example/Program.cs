@@ -132,8 +132,7 @@ public static class Program
             ShowTexts(canvas.transform);
         }
         var refused = Engine.Scene().Select(g => g.GetComponent<Button>()).Where(b => b != null)
-            .Select(b => (b.name, why: !b.gameObject.activeInHierarchy ? "hidden" : !b.enabled ? "disabled" : !b.interactable ? "not interactable" : null))
-            .Where(b => b.why != null).Select(b => b.name + " (" + b.why + ")").ToList();
+            .Where(b => b.Refusal() != null).Select(b => b.name + " (" + b.Refusal() + ")").ToList();
         if (refused.Count > 0)
             Console.WriteLine("can't be pressed: " + string.Join(", ", refused));
     }

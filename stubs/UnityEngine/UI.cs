@@ -28,21 +28,20 @@ namespace UnityEngine.UI
         public bool interactable = true;
         public UnityEvent onClick = new UnityEvent();
 
-        // A press reaches the listeners only when the button is shown, enabled and interactable,
-        // as on a phone; else it says why not.
+        // Why the button itself can't be pressed (hidden, disabled or not interactable), or null.
+        public string Refusal() => !gameObject.activeInHierarchy ? "hidden" : !enabled ? "disabled" : !interactable ? "not interactable" : null;
+
+        // A press reaches the listeners only when the button is pressable and its canvas is
+        // enabled, as on a phone; else it says why not.
         public string Press()
         {
             for (Transform t = transform; t != null; t = t.parent)
                 if (t.GetComponent<Canvas>() is Canvas canvas && !canvas.enabled)
                     return "hidden";
-            if (!gameObject.activeInHierarchy)
-                return "hidden";
-            if (!enabled)
-                return "disabled";
-            if (!interactable)
-                return "not interactable";
-            onClick.Invoke();
-            return null;
+            string refusal = Refusal();
+            if (refusal == null)
+                onClick.Invoke();
+            return refusal;
         }
     }
 }
