@@ -92,8 +92,13 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component, new()
         {
             T c = new T { gameObject = this };
-            if (c is Transform)
+            if (c is Transform t)
+            {
+                t.localPosition = transform.localPosition;
+                t.parent = transform.parent;
+                transform.parent = null;
                 components[0] = c;
+            }
             else
                 components.Add(c);
             Wake();
