@@ -118,7 +118,8 @@ public class JobTests
     [Fact]
     public void OpenLevelLoadsTheRace()
     {
-        string output = Game.Play(Game.ToLevelSelect + "click BT_Level_2\nclick BT_Level_1\nwait 1\nshow\nwait 1\nshow\n");
+        string output = Game.Play("click BT_Level_1\n" + Game.ToLevelSelect + "click BT_Level_2\nclick BT_Level_1\nwait 1\nshow\nwait 1\nshow\n");
+        Assert.Equal("BT_Level_1 can't be pressed: hidden\n", output.Out("click BT_Level_1", 0));
         Assert.Contains("BT_Level_2 can't be pressed: disabled", output);
         Assert.Matches(@"^scene Loading\ncanvas Loading_Can\n  Fill_Bar: filled 0.[56]\d*\n  Count_TXT: LOADING\.\.\. +[56]\d%", output.Out("show", 0));
         Assert.StartsWith("scene PlayArea_Final", output.Out("show"));
@@ -130,7 +131,7 @@ public class JobTests
         string output = Game.Play("click BT_Play_Click\nclick BT_Car_Next\nclick BT_CarSelect_NEXT\nclick BT_Level_6\nwait 3\nshow\nshow Track_6\nshow Directional Light\nshow Car_2(Clone)\nshow RCC_Camera\n",
             "LVL_COMPLETED=6", "CAR_2_BUY=1.0");
         Assert.StartsWith("scene PlayArea_Final, sky Sky_3", output.Out("show"));
-        Assert.Contains("Time_TXT: TIME  -  01:49", output.Out("show"));
+        Assert.Contains("Time_TXT: TIME  -  01:48", output.Out("show"));
         Assert.Contains("CHECK POINT - 0/3", output.Out("show"));
         Assert.Contains("Car_Hit_Bar: filled 1", output.Out("show"));
         Assert.InRange(output.Out("show").Number("LVLCoin_TXT:"), 800, 919);
@@ -145,7 +146,7 @@ public class JobTests
     {
         string output = Game.Race(3, "show\nwait 75\nshow\nprefs\n");
         Assert.Contains("LVL_NO_TXT: LEVEL - 3", output.Out("show", 0));
-        Assert.Contains("Time_TXT: TIME  -  01:14", output.Out("show", 0));
+        Assert.Contains("Time_TXT: TIME  -  01:13", output.Out("show", 0));
         Assert.Contains("CarReset_TXT: 3", output.Out("show", 0));
         Assert.DoesNotContain("CHECK POINT", output.Out("show", 0));
         Assert.Contains("sound GAME_OVER", output.Out("wait 75"));
@@ -196,9 +197,9 @@ public class JobTests
         string output = Game.Race(1, "click BT_Pause\nshow\nwait 2\nshow\nclick BT_Resume\nwait 2\nshow\nclick BT_Pause\nclick BT_Restart\nwait 3\nshow\nclick BT_Pause\nclick BT_Home\nwait 3\nshow\n");
         Assert.Contains("canvas Pause_Can", output.Out("show", 0));
         Assert.Equal(output.Out("show", 0), output.Out("show", 1));
-        Assert.Contains("TIME  -  01:02", output.Out("show", 2));
+        Assert.Contains("TIME  -  01:01", output.Out("show", 2));
         Assert.DoesNotContain("Pause_Can", output.Out("show", 2));
-        Assert.Contains("TIME  -  01:04", output.Out("show", 3));
+        Assert.Contains("TIME  -  01:03", output.Out("show", 3));
         Assert.Contains("ad banner at Bottom", output.Out("click BT_Home"));
         Assert.Contains("canvas Splash_Can", output.Out("show"));
     }
@@ -208,7 +209,7 @@ public class JobTests
     {
         string output = Game.Race(2, Game.Finish + "click BT_Next\nwait 3\nshow\n");
         Assert.Contains("LVL_NO_TXT: LEVEL - 3", output.Out("show"));
-        Assert.Contains("Time_TXT: TIME  -  01:14", output.Out("show"));
+        Assert.Contains("Time_TXT: TIME  -  01:13", output.Out("show"));
     }
 
     [Fact]
