@@ -168,7 +168,7 @@ public class JobTests
     [Fact]
     public void LevelCompletePaysAndOpensTheNextLevel()
     {
-        string output = Game.Play(Game.ToLevelSelect + "click BT_Level_1\nwait 3\nenter Finish FL_WHEEL\nenter Finish FR_WHEEL\nenter Finish RL_WHEEL\nenter Finish RR_WHEEL\nshow\nwait 1\nshow\nprefs\n");
+        string output = Game.Race(1, "enter Finish FL_WHEEL\nenter Finish FR_WHEEL\nenter Finish RL_WHEEL\nenter Finish RR_WHEEL\nshow\nwait 1\nshow\nprefs\n");
         int coins = output.Out("show", 0).Number("LVLCoin_TXT:");
         int bonus = output.Out("show").Number("LVLComp_Time_TXT:");
         Assert.InRange(bonus, 124, 128);
@@ -220,7 +220,7 @@ public class JobTests
         Assert.Contains("CURRENT_GOLD = 2000", garage.Out("prefs"));
         string failed = Game.Race(1, "wait 66\nclick Video_To_Countinue_Level\nshow\nshow RCCCanvas\n");
         Assert.DoesNotContain("LVL_Failed_Can", failed.Out("show"));
-                Assert.Contains("Video_To_Countinue_Level (not interactable)", failed.Out("show"));
+        Assert.Contains("Video_To_Countinue_Level (not interactable)", failed.Out("show"));
         Assert.Contains("timeLeft 59.98, Hit_count 1", failed.Out("show RCCCanvas"));
         string won = Game.Race(1, Game.Finish + "show\nclick Video_To_DoubleCash\nshow\nprefs\n");
         int total = won.Out("show", 0).Number("LVLComp_TotalCoin_TXT:");
