@@ -132,7 +132,7 @@ public static class Program
             ShowTexts(canvas.transform);
         }
         var refused = Engine.Scene().Select(g => g.GetComponent<Button>()).Where(b => b != null)
-            .Where(b => b.Refusal() != null).Select(b => b.name + " (" + b.Refusal() + ")").ToList();
+            .Select(b => (b.name, why: b.Refusal())).Where(r => r.why != null).Select(r => r.name + " (" + r.why + ")").ToList();
         if (refused.Count > 0)
             Console.WriteLine("can't be pressed: " + string.Join(", ", refused));
     }
