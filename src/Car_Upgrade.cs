@@ -114,17 +114,19 @@ public class CAR_UPGRADE : MonoBehaviour {
 		BUY_TXT_Value [1].text = "" + Speed_Val + " $";
 		BUY_TXT_Value [2].text = "" + Brake_Val + " $";
 
-		// Runs every frame and overwrites the three SLOT keys with fixed values per car, so the
-		// bars and prices reflect these values rather than upgrades bought.
+		// While no upgrade slots are set (first start or after Reset_Upgrade), the car shown gives
+		// the three SLOT keys their starting values; from then on upgrades bought raise them.
 		if (Car_Index ==1 ) {
 
 			Car_Object [0].SetActive (true);
 			Car_Object [1].SetActive (false);
 			Car_Object [2].SetActive (false);
 
-			PlayerPrefs.SetFloat ("CAR_1_ENGINE_SLOT", 4);
-			PlayerPrefs.SetFloat ("CAR_1_SPEED_SLOT", 6);
-			PlayerPrefs.SetFloat ("CAR_1_BRAKE_SLOT", 5);
+			if (PlayerPrefs.GetFloat ("CAR_1_ENGINE_SLOT") == 0) {
+				PlayerPrefs.SetFloat ("CAR_1_ENGINE_SLOT", 4);
+				PlayerPrefs.SetFloat ("CAR_1_SPEED_SLOT", 6);
+				PlayerPrefs.SetFloat ("CAR_1_BRAKE_SLOT", 5);
+			}
 
 			Car_Info.texture = Car_Info_Img [0];
 
@@ -137,9 +139,11 @@ public class CAR_UPGRADE : MonoBehaviour {
 			Car_Object [1].SetActive (true);
 			Car_Object [2].SetActive (false);
 
-			PlayerPrefs.SetFloat ("CAR_1_ENGINE_SLOT", 6);
-			PlayerPrefs.SetFloat ("CAR_1_SPEED_SLOT", 6);
-			PlayerPrefs.SetFloat ("CAR_1_BRAKE_SLOT", 7);
+			if (PlayerPrefs.GetFloat ("CAR_1_ENGINE_SLOT") == 0) {
+				PlayerPrefs.SetFloat ("CAR_1_ENGINE_SLOT", 6);
+				PlayerPrefs.SetFloat ("CAR_1_SPEED_SLOT", 6);
+				PlayerPrefs.SetFloat ("CAR_1_BRAKE_SLOT", 7);
+			}
 
 			Car_Info.texture = Car_Info_Img [1];
 
@@ -166,9 +170,11 @@ public class CAR_UPGRADE : MonoBehaviour {
 			Car_Object [1].SetActive (false);
 			Car_Object [2].SetActive (true);
 				
-			PlayerPrefs.SetFloat ("CAR_1_ENGINE_SLOT", 8);
-			PlayerPrefs.SetFloat ("CAR_1_SPEED_SLOT", 9);
-			PlayerPrefs.SetFloat ("CAR_1_BRAKE_SLOT", 9);
+			if (PlayerPrefs.GetFloat ("CAR_1_ENGINE_SLOT") == 0) {
+				PlayerPrefs.SetFloat ("CAR_1_ENGINE_SLOT", 8);
+				PlayerPrefs.SetFloat ("CAR_1_SPEED_SLOT", 9);
+				PlayerPrefs.SetFloat ("CAR_1_BRAKE_SLOT", 9);
+			}
 
 			Car_Info.texture = Car_Info_Img [2];
 

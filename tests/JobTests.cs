@@ -82,8 +82,9 @@ public class JobTests
     [Fact]
     public void GarageUpgradesReachTheRaceCar()
     {
-        string output = Game.Play("click BT_Play_Click\nclick BT_Upgrade_Engine\nclick BT_Upgrade_Speed\nclick BT_Upgrade_Brake\nprefs\nclick BT_CarSelect_NEXT\nclick BT_Level_1\nwait 3\nshow Car_1(Clone)\n");
+        string output = Game.Play("click BT_Play_Click\nclick BT_Upgrade_Engine\nclick BT_Upgrade_Speed\nclick BT_Upgrade_Brake\nshow\nprefs\nclick BT_CarSelect_NEXT\nclick BT_Level_1\nwait 3\nshow Car_1(Clone)\n");
         Assert.Contains("sound BT_Buy_Sound", output.Out("click BT_Upgrade_Brake"));
+        Assert.Contains("Engine_Value: 5/10", output.Out("show"));
         Assert.Contains("CURRENT_GOLD = 420", output.Out("prefs"));
         Assert.Contains("engineTorque 4200, maxspeed 169, brake 3600", output.Out("show Car_1(Clone)"));
     }
