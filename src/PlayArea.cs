@@ -193,6 +193,7 @@ public class PlayArea : MonoBehaviour
 		if (CHK_ALERT_OPEN == 0 && timeLeft <= 0.0f)
 		{
 			CHK_ALERT_OPEN = 1;
+			CHK_GameOver = 1;
 
             foreach (RCC_CarControllerV3 rigid in carControllers)
             {

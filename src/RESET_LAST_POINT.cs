@@ -41,6 +41,7 @@ public class RESET_LAST_POINT : MonoBehaviour
         if (Save_Particle != null)
         {
             Destroy(Save_Particle, 0.2f);
+            Save_Particle = null;
             PlayArea.SavePointAnimationPlay = 1;
 
             GameObject go1 = GameObject.Find("SOUND");

@@ -10,6 +10,10 @@ using UnityEngine;
 
 		}
 
+	void OnDestroy () {
+		EasyMobile.AdManager.RewardedAdCompleted -= RewardedAdCompletedHandler;
+	}
+
 			/// <summary>
 			/// Runs for every completed rewarded ad. It pays only when VIDEO_COMPLETE_CHECK is 1,
 			/// cleared first so one ad pays once. WATCH_VIDEO_CALL 1 adds 500 gold, 2 continues, 3
