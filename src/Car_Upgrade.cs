@@ -77,7 +77,7 @@ public class CAR_UPGRADE : MonoBehaviour {
 			PlayerPrefs.SetInt ("CAR_COLOR", 1);
 
 			// Stored as 3, so the Start call below maps it to index 2.
-			PlayerPrefs.SetInt ("CONTROL_NO", 03);
+			PlayerPrefs.SetInt ("CONTROL_NO", 3);
 
 			PlayerPrefs.SetInt ("Selected_Car", 1);
 
@@ -94,9 +94,8 @@ public class CAR_UPGRADE : MonoBehaviour {
 
 		Car_Index = PlayerPrefs.GetInt ("Selected_Car");
 
-		int a = PlayerPrefs.GetInt ("CONTROL_NO");
 		// CONTROL_NO is 1-based while ChangeController takes a 0-based index.
-		ChangeController (a - 1);
+		ChangeController (PlayerPrefs.GetInt ("CONTROL_NO") - 1);
 
 	}
 	void Update () {
@@ -295,7 +294,7 @@ public class CAR_UPGRADE : MonoBehaviour {
 			
 			if (PlayerPrefs.GetInt ("CURRENT_GOLD") >= Car_Price && PlayerPrefs.GetFloat ("CAR_2_BUY") == 0) {
 		
-				PlayerPrefs.SetInt ("CURRENT_GOLD", PlayerPrefs.GetInt ("CURRENT_GOLD") - (Car_Price));
+				PlayerPrefs.SetInt ("CURRENT_GOLD", PlayerPrefs.GetInt ("CURRENT_GOLD") - Car_Price);
 				PlayerPrefs.SetFloat ("CAR_2_BUY",1);
 				BT_BuySound ();
 
@@ -314,7 +313,7 @@ public class CAR_UPGRADE : MonoBehaviour {
 			
 			if (PlayerPrefs.GetInt ("CURRENT_GOLD") >= Car_Price && PlayerPrefs.GetFloat ("CAR_3_BUY") == 0) {
 				
-				PlayerPrefs.SetInt ("CURRENT_GOLD", PlayerPrefs.GetInt ("CURRENT_GOLD") - (Car_Price));
+				PlayerPrefs.SetInt ("CURRENT_GOLD", PlayerPrefs.GetInt ("CURRENT_GOLD") - Car_Price);
 				PlayerPrefs.SetFloat ("CAR_3_BUY",1);
 				BT_BuySound ();
 				
@@ -359,8 +358,8 @@ public class CAR_UPGRADE : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("CURRENT_GOLD") >= Engine_Val && PlayerPrefs.GetFloat ("CAR_1_ENGINE_SLOT") < 10) {
 		
 			// The float price is truncated to int before it is deducted.
-			PlayerPrefs.SetInt ("CURRENT_GOLD", PlayerPrefs.GetInt ("CURRENT_GOLD") - (int)(Engine_Val));
-			PlayerPrefs.SetInt ("CAR_1_ENGINE", PlayerPrefs.GetInt ("CAR_1_ENGINE") + (((PlayerPrefs.GetInt ("CAR_1_ENGINE_MAX")) - PlayerPrefs.GetInt ("CAR_1_ENGINE_MIN")) / 10));
+			PlayerPrefs.SetInt ("CURRENT_GOLD", PlayerPrefs.GetInt ("CURRENT_GOLD") - (int)Engine_Val);
+			PlayerPrefs.SetInt ("CAR_1_ENGINE", PlayerPrefs.GetInt ("CAR_1_ENGINE") + ((PlayerPrefs.GetInt ("CAR_1_ENGINE_MAX") - PlayerPrefs.GetInt ("CAR_1_ENGINE_MIN")) / 10));
 			PlayerPrefs.SetFloat ("CAR_1_ENGINE_SLOT", PlayerPrefs.GetFloat ("CAR_1_ENGINE_SLOT") + 1);
 			Debug.Log ("Engine....." + PlayerPrefs.GetInt ("CAR_1_ENGINE"));
 			BT_BuySound ();
@@ -381,8 +380,8 @@ public class CAR_UPGRADE : MonoBehaviour {
 		BT_Sound ();
 		if (PlayerPrefs.GetInt ("CURRENT_GOLD") >= Speed_Val && PlayerPrefs.GetFloat ("CAR_1_SPEED_SLOT") < 10) {
 		
-			PlayerPrefs.SetInt ("CURRENT_GOLD", PlayerPrefs.GetInt ("CURRENT_GOLD") - (int)(Speed_Val));
-			PlayerPrefs.SetInt ("CAR_1_SPEED", PlayerPrefs.GetInt ("CAR_1_SPEED") + (((PlayerPrefs.GetInt ("CAR_1_SPEED_MAX")) - PlayerPrefs.GetInt ("CAR_1_SPEED_MIN")) / 10));
+			PlayerPrefs.SetInt ("CURRENT_GOLD", PlayerPrefs.GetInt ("CURRENT_GOLD") - (int)Speed_Val);
+			PlayerPrefs.SetInt ("CAR_1_SPEED", PlayerPrefs.GetInt ("CAR_1_SPEED") + ((PlayerPrefs.GetInt ("CAR_1_SPEED_MAX") - PlayerPrefs.GetInt ("CAR_1_SPEED_MIN")) / 10));
 			PlayerPrefs.SetFloat ("CAR_1_SPEED_SLOT", PlayerPrefs.GetFloat ("CAR_1_SPEED_SLOT") + 1);
 			Debug.Log ("Speed....." + PlayerPrefs.GetInt ("CAR_1_SPEED"));
 			BT_BuySound ();
@@ -403,8 +402,8 @@ public class CAR_UPGRADE : MonoBehaviour {
 		BT_Sound ();
 		if (PlayerPrefs.GetInt ("CURRENT_GOLD") >= Brake_Val && PlayerPrefs.GetFloat ("CAR_1_BRAKE_SLOT") < 10) {
 		
-			PlayerPrefs.SetInt ("CURRENT_GOLD", PlayerPrefs.GetInt ("CURRENT_GOLD") - (int)(Brake_Val));
-			PlayerPrefs.SetInt ("CAR_1_BRAKE", PlayerPrefs.GetInt ("CAR_1_BRAKE") + (((PlayerPrefs.GetInt ("CAR_1_BRAKE_MAX")) - PlayerPrefs.GetInt ("CAR_1_BRAKE_MIN")) / 10));
+			PlayerPrefs.SetInt ("CURRENT_GOLD", PlayerPrefs.GetInt ("CURRENT_GOLD") - (int)Brake_Val);
+			PlayerPrefs.SetInt ("CAR_1_BRAKE", PlayerPrefs.GetInt ("CAR_1_BRAKE") + ((PlayerPrefs.GetInt ("CAR_1_BRAKE_MAX") - PlayerPrefs.GetInt ("CAR_1_BRAKE_MIN")) / 10));
 			PlayerPrefs.SetFloat ("CAR_1_BRAKE_SLOT", PlayerPrefs.GetFloat ("CAR_1_BRAKE_SLOT") + 1);
 			Debug.Log ("Brake....." + PlayerPrefs.GetInt ("CAR_1_BRAKE"));
 			BT_BuySound ();

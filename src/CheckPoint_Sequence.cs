@@ -25,8 +25,8 @@ public class CheckPoint_Sequence : MonoBehaviour {
 		if (CollectPoint < CheckPOINT.Length) {
 
 			// Collected checkpoints are destroyed, so null entries are skipped.
-			if(CheckPOINT[(CollectPoint)] != null)
-			CheckPOINT [(CollectPoint)].SetActive (true);
+			if(CheckPOINT[CollectPoint] != null)
+			CheckPOINT [CollectPoint].SetActive (true);
 
 		} else if(PlayArea.CHK_LEVEL_Complete == 0 && CollectPoint >= CheckPOINT.Length) {
 

@@ -13,7 +13,7 @@ public class Image_Open_Close : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Alpha runs from 0 to 1 and back once every two seconds, giving a blinking effect.
-		float time = Mathf.PingPong(Time.time * 1, 1f);
+		float time = Mathf.PingPong(Time.time, 1f);
 		if (RAW_IMG == true) {
 			// Color takes 0..1 channels, so 255 is clamped to full intensity.
 			GetComponent<UnityEngine.UI.RawImage> ().color  = new Color (255, 255, 255, time);

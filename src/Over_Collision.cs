@@ -29,7 +29,7 @@ public class Over_Collision : MonoBehaviour
         {
             if (SparkPrticle != null)
             {
-                GameObject instance = GameObject.Instantiate(SparkPrticle, transform.position, transform.rotation) as GameObject;
+                GameObject instance = GameObject.Instantiate(SparkPrticle, transform.position, transform.rotation);
                 instance.GetComponent<ParticleSystem>().Play();
             }
 
@@ -49,7 +49,7 @@ public class Over_Collision : MonoBehaviour
             PlayArea.CHK_GameOver = 1;
             if (Blast)
             {
-                GameObject instance = (GameObject)Instantiate(Resources.Load("Bomb"), transform.position, transform.rotation);
+                Instantiate(Resources.Load("Bomb"), transform.position, transform.rotation);
                 // The short delay lets the Bomb effect spawn before this obstacle is removed.
                 Destroy(gameObject, 0.1f);
             }
@@ -62,7 +62,7 @@ public class Over_Collision : MonoBehaviour
         {
             if (SparkPrticle != null)
             {
-                GameObject instance = GameObject.Instantiate(SparkPrticle, transform.position, transform.rotation) as GameObject;
+                GameObject instance = GameObject.Instantiate(SparkPrticle, transform.position, transform.rotation);
                 instance.GetComponent<ParticleSystem>().Play();
             }
 
@@ -79,7 +79,7 @@ public class Over_Collision : MonoBehaviour
             PlayArea.CHK_GameOver = 1;
             if (Blast)
             {
-                GameObject instance = (GameObject)Instantiate(Resources.Load("Bomb"), transform.position, transform.rotation);
+                Instantiate(Resources.Load("Bomb"), transform.position, transform.rotation);
                 Destroy(gameObject, 0.1f);
             }
         }

@@ -94,7 +94,7 @@ public class PlayArea : MonoBehaviour
         if (go1)
         {
            // Selected_Car is 1-based; a Selected_Car of 0 or a missing key indexes -1 and throws.
-           Select_Car = Instantiate(Selected_Car[i - 1].gameObject, go1.transform.position, go1.transform.rotation) as GameObject;
+           Select_Car = Instantiate(Selected_Car[i - 1].gameObject, go1.transform.position, go1.transform.rotation);
           Select_Car.GetComponent<RCC_CarControllerV3>().canControl = true;
 
             if (FindObjectOfType<RCC_Camera>())
@@ -104,7 +104,7 @@ public class PlayArea : MonoBehaviour
         }
         // Collected after spawning so the new car is included; only controllable cars are frozen
         // or reset later.
-        carControllers = FindObjectsOfType<RCC_CarControllerV3>() as RCC_CarControllerV3[];
+        carControllers = FindObjectsOfType<RCC_CarControllerV3>();
         EasyMobile.AdManager.HideBannerAd();
     }
 	
