@@ -163,11 +163,11 @@ public class PlayArea : MonoBehaviour
 		{
 			CHK_ALERT_OPEN = 1;
 
-            foreach (RCC_CarControllerV3 rigid in carControllers)
+            foreach (RCC_CarControllerV3 car in carControllers)
             {
-                if (rigid.canControl == true)
+                if (car.canControl == true)
                 {
-                    rigid.GetComponent<Rigidbody>().isKinematic = true;
+                    car.GetComponent<Rigidbody>().isKinematic = true;
                 }
             }
 
@@ -178,11 +178,11 @@ public class PlayArea : MonoBehaviour
 		if (CHK_ALERT_OPEN == 0 && CHK_GameOver == 1)
 		{
 			CHK_ALERT_OPEN = 1;
-            foreach (RCC_CarControllerV3 rigid in carControllers)
+            foreach (RCC_CarControllerV3 car in carControllers)
             {
-                if (rigid.canControl == true)
+                if (car.canControl == true)
                 {
-                    rigid.GetComponent<Rigidbody>().isKinematic = true;
+                    car.GetComponent<Rigidbody>().isKinematic = true;
                 }
             }
             PlayerPrefs.SetInt("CAR_SOUND", 1);
@@ -195,11 +195,11 @@ public class PlayArea : MonoBehaviour
 			CHK_ALERT_OPEN = 1;
 			CHK_GameOver = 1;
 
-            foreach (RCC_CarControllerV3 rigid in carControllers)
+            foreach (RCC_CarControllerV3 car in carControllers)
             {
-                if (rigid.canControl == true)
+                if (car.canControl == true)
                 {
-                    rigid.GetComponent<Rigidbody>().isKinematic = true;
+                    car.GetComponent<Rigidbody>().isKinematic = true;
                 }
             }
            StartCoroutine(GameOver());
@@ -213,11 +213,11 @@ public class PlayArea : MonoBehaviour
 
         AudioListener.volume = 0.0f;
         CHK_ALERT_OPEN = 1;
-        foreach (RCC_CarControllerV3 rigid in carControllers)
+        foreach (RCC_CarControllerV3 car in carControllers)
         {
-            if (rigid.canControl == true)
+            if (car.canControl == true)
             {
-                rigid.GetComponent<Rigidbody>().isKinematic = true;
+                car.GetComponent<Rigidbody>().isKinematic = true;
             }
         }
         Pause_Can.enabled = true;
@@ -231,11 +231,11 @@ public class PlayArea : MonoBehaviour
         BT_Sound();
         
         CHK_ALERT_OPEN = 0;
-        foreach (RCC_CarControllerV3 rigid in carControllers)
+        foreach (RCC_CarControllerV3 car in carControllers)
         {
-            if (rigid.canControl == true)
+            if (car.canControl == true)
             {
-                rigid.GetComponent<Rigidbody>().isKinematic = false;
+                car.GetComponent<Rigidbody>().isKinematic = false;
             }
         }
         Pause_Can.enabled = false;

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public class Splash : MonoBehaviour {
 	public RectTransform Level_Panel;
-		float lft_riht;
+		float Panel_Target;
 		bool isnextpress;
 	public Canvas LevelSelect_Can, Splash_Can, CarSelect_Can, Quit_Can, NotEnough_Can, Setting_Can;
 	public Animation Home_Anim;
@@ -76,23 +76,23 @@ public class Splash : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-			// Slides the level panel toward lft_riht. Once within 2 units it stops and pins the
+			// Slides the level panel toward Panel_Target. Once within 2 units it stops and pins the
 			// right edge 2758 past the target; e.g. -1170 gives offsetMax x 1588.
 			if(isnextpress==true)
 			{
-				if(Level_Panel.offsetMin.x - 2 <= lft_riht)
+				if(Level_Panel.offsetMin.x - 2 <= Panel_Target)
 				{
 				
-				if(Level_Panel.offsetMin.x + 2 >= lft_riht)
+				if(Level_Panel.offsetMin.x + 2 >= Panel_Target)
 					{
 								isnextpress=false;
-					Level_Panel.offsetMax=new Vector2(2758+lft_riht, 0f);
+					Level_Panel.offsetMax=new Vector2(2758+Panel_Target, 0f);
 					}
 				
 			}
 				// Each frame covers a fifth of the remaining gap, so the panel eases in rather
 				// than moving at constant speed.
-				Level_Panel.offsetMin = Vector2.Lerp (Level_Panel.offsetMin, new Vector2 (lft_riht, 0f), 0.2f);
+				Level_Panel.offsetMin = Vector2.Lerp (Level_Panel.offsetMin, new Vector2 (Panel_Target, 0f), 0.2f);
 		}
 
 		// Back opens the quit prompt only from the home screen and only when it is not already
@@ -131,48 +131,48 @@ public class Splash : MonoBehaviour {
 		if(PlayerPrefs.GetInt("LVL_NO")==10)
 		{
 		isnextpress=true;
-			lft_riht=-2750;
+			Panel_Target=-2750;
 		}else if(PlayerPrefs.GetInt("LVL_NO")==9)
 		{
 		isnextpress=true;
-		lft_riht=-2750f;
+		Panel_Target=-2750f;
 		}else if(PlayerPrefs.GetInt("LVL_NO")==8)
 		{
 			isnextpress=true;
-			lft_riht=-2500f;
+			Panel_Target=-2500f;
 		}else if(PlayerPrefs.GetInt("LVL_NO")==7)
 		{
 			isnextpress=true;
-			lft_riht=-2050f;
+			Panel_Target=-2050f;
 		}else if(PlayerPrefs.GetInt("LVL_NO")==6)
 		{
 		isnextpress=true;
-		lft_riht=-1580f;
+		Panel_Target=-1580f;
 		}else if(PlayerPrefs.GetInt("LVL_NO")==5)
 		{
 			isnextpress=true;
-			lft_riht=-1170f;
+			Panel_Target=-1170f;
 		}else if(PlayerPrefs.GetInt("LVL_NO")==4)
 		{
 		isnextpress=true;
-		lft_riht=-720f;
+		Panel_Target=-720f;
 		}else if(PlayerPrefs.GetInt("LVL_NO")==3)
 		{
 			isnextpress=true;
-			lft_riht=-270f;
+			Panel_Target=-270f;
 		}
 		else if(PlayerPrefs.GetInt("LVL_NO")==2)
 		{
 		isnextpress=true;
-		lft_riht=0f;
+		Panel_Target=0f;
 		}else if(PlayerPrefs.GetInt("LVL_NO")==1)
 		{
 		isnextpress=true;
-		lft_riht=0f;
+		Panel_Target=0f;
 		}else
 		{
 		isnextpress=true;
-		lft_riht=0f;
+		Panel_Target=0f;
 		}
 		return;
 	}

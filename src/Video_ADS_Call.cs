@@ -37,19 +37,19 @@ using UnityEngine;
 						PlayerPrefs.SetFloat("WATCH_VIDEO_CALL", 0);
 						// Continue and double cash go through PlayArea on RCCCanvas; without that
 						// object the reward is lost.
-						GameObject SOUND = GameObject.Find("RCCCanvas");
+						GameObject RCCCanvas = GameObject.Find("RCCCanvas");
 						
-						if (SOUND) {
-								SOUND.GetComponent<PlayArea> ().Watch_Video_Continue_Car();
+						if (RCCCanvas) {
+								RCCCanvas.GetComponent<PlayArea> ().Watch_Video_Continue_Car();
 								
 						}
 					}else if(PlayerPrefs.GetFloat("WATCH_VIDEO_CALL")==3)
 					{
 						PlayerPrefs.SetFloat("WATCH_VIDEO_CALL", 0);
-						GameObject SOUND = GameObject.Find("RCCCanvas");
+						GameObject RCCCanvas = GameObject.Find("RCCCanvas");
 						
-						if (SOUND) {
-								SOUND.GetComponent<PlayArea> ().BT_DoubleCash();
+						if (RCCCanvas) {
+								RCCCanvas.GetComponent<PlayArea> ().BT_DoubleCash();
 								
 						}
 					}
