@@ -1,5 +1,5 @@
 // Stand-in for the types of the ad SDK that src/GoogleMobileAds/Common/IAdLoaderClient.cs names.
-// No job calls them; they are types only.
+// Nothing calls them; they are types only.
 using System;
 
 namespace GoogleMobileAds.Api
